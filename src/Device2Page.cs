@@ -144,7 +144,7 @@ namespace BL_875PairUnPairApp
                     Port.Close();
 
                 Port.PortName = (string)cmbPort.SelectedItem;
-                Port.BaudRate = int.Parse((string)cmbBaud.SelectedItem);
+                Port.BaudRate = int.Parse(cmbBaud.Text);
 
                 // Parity and stop bits fall back to None and One for any text not matched here.
                 switch ((string)cmbParity.SelectedItem)
@@ -211,7 +211,7 @@ namespace BL_875PairUnPairApp
                     System.Threading.Thread.Sleep(2000);
 
                     //  flush buffer
-                    string buffer = Port.ReadExisting();
+                    string buffer = ReadAvailable();
 
                     //  chcek to see if we got a response  
                     if (!buffer.Contains("BL-"))
@@ -236,7 +236,7 @@ namespace BL_875PairUnPairApp
                                     Port.Write("ver\r\nver\r\n");
                                     Thread.Sleep(3000);
 
-                                    buffer = Port.ReadExisting();
+                                    buffer = ReadAvailable();
 
                                     if (buffer.Contains("BL-"))
                                     {
@@ -291,7 +291,7 @@ namespace BL_875PairUnPairApp
                             // Drains the device's echo. The loop ends only after a full second
                             // passes with no new data.
                             System.Threading.Thread.Sleep(1000);
-                            buffer = Port.ReadExisting();
+                            buffer = ReadAvailable();
                         } while (buffer != "");                            
 
                         //  Check Partner    
@@ -301,7 +301,7 @@ namespace BL_875PairUnPairApp
                         System.Threading.Thread.Sleep(5000);
                         
                         //  check to see if we've been unpaired properly
-                        buffer = Port.ReadExisting();
+                        buffer = ReadAvailable();
                         if (!buffer.Contains("None"))
                             throw new Exception("Error un-pairing. Please try again.");
 
@@ -328,7 +328,7 @@ namespace BL_875PairUnPairApp
                         do
                         {
                             System.Threading.Thread.Sleep(1000);
-                            buffer = Port.ReadExisting();
+                            buffer = ReadAvailable();
                         } while (buffer != "");                            
 
                         //  at this point we issue our commands to practically change the whole
@@ -388,7 +388,7 @@ namespace BL_875PairUnPairApp
                         do
                         {
                             System.Threading.Thread.Sleep(1000);
-                            buffer = Port.ReadExisting();
+                            buffer = ReadAvailable();
                         } while (buffer != "");
 
                        
@@ -402,7 +402,7 @@ namespace BL_875PairUnPairApp
                         System.Threading.Thread.Sleep(3000);
 
                         //  flush buffer
-                        buffer = Port.ReadExisting();
+                        buffer = ReadAvailable();
 
                         // A reply with no ':' cannot carry an address. The text between the first
                         // ':' and the next '(' is taken and trimmed, so "addr: X (y)" gives "X".
@@ -423,7 +423,7 @@ namespace BL_875PairUnPairApp
                         System.Threading.Thread.Sleep(2000);
 
                         //  flush buffer
-                        buffer = Port.ReadExisting();
+                        buffer = ReadAvailable();
 
                         //  Set Default data mode              
                         Port.Write("dflt=0\r");
@@ -432,7 +432,7 @@ namespace BL_875PairUnPairApp
                         do
                         {
                             System.Threading.Thread.Sleep(2000);
-                            buffer = Port.ReadExisting();
+                            buffer = ReadAvailable();
                         } while (buffer != "");
 
                         //  At this point we need to confirm the dflt=0 command
@@ -440,7 +440,7 @@ namespace BL_875PairUnPairApp
                         System.Threading.Thread.Sleep(2000);
 
                         //flush
-                        Port.ReadExisting();
+                        ReadAvailable();
 
                         //  add Config MENU option
                         if (Properties.Settings.Default.Properties[propName + "_830menu"] != null && !string.IsNullOrEmpty(Properties.Settings.Default.Properties[propName + "_830menu"].DefaultValue.ToString().Replace("\\r\\n", "\r\n")))
@@ -459,13 +459,13 @@ namespace BL_875PairUnPairApp
                         do
                         {
                             System.Threading.Thread.Sleep(2000);
-                            buffer = Port.ReadExisting();
+                            buffer = ReadAvailable();
                         } while (buffer != "");
 
                         //  flush
                         Port.Write("Y");
                         System.Threading.Thread.Sleep(1000);
-                        Port.ReadExisting();                            
+                        ReadAvailable();                            
                                 
 
                     }
@@ -510,6 +510,15 @@ namespace BL_875PairUnPairApp
              // Errors outside the port work (such as the parent form cast) are swallowed here.
              // Clearing _bBusy lets the next Next press start a fresh attempt.
              _bBusy = false;
+        }
+
+        /// <summary>
+        /// What has arrived so far, or "" when nothing has. Mono's ReadExisting waits for data
+        /// when none has arrived, where .NET returns "" at once.
+        /// </summary>
+        private string ReadAvailable()
+        {
+            return Port.BytesToRead == 0 ? "" : Port.ReadExisting();
         }
 
         private void cmbBaud_KeyPress(object sender, KeyPressEventArgs e)

@@ -1,6 +1,5 @@
 using System.Reflection;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 
 namespace BL_875PairUnPairApp.Tests
@@ -21,7 +20,7 @@ namespace BL_875PairUnPairApp.Tests
         [Fact]
         public void PageComesUpWithDefaultPortSettingsAndDigitOnlyBaud()
         {
-            Registry.CurrentUser.DeleteSubKeyTree(Wizard.SettingsKey, false);
+            Wizard.ClearSettings();
 
             using (Wizard wizard = new Wizard("Pair", "BL-87502", "000195ABCDEF"))
             {

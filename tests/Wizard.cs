@@ -1,9 +1,9 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -15,14 +15,12 @@ namespace BL_875PairUnPairApp.Tests
     /// </summary>
     sealed class Wizard : IDisposable
     {
-        public const string SettingsKey = "Software\\Gallezo\\BL-875PairUnpairApp";
-
-        static Wizard()
+        /// <summary>
+        /// Forgets the port settings that the page remembers.
+        /// </summary>
+        public static void ClearSettings()
         {
-            // Mono keeps the registry under $HOME/.mono: the tests use one of their own.
-            string home = Path.Combine(Path.GetTempPath(), "bl875-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(home);
-            Environment.SetEnvironmentVariable("HOME", home);
+            Registry.CurrentUser.DeleteSubKeyTree("Software\\Gallezo\\BL-875PairUnpairApp", false);
         }
 
         readonly Thread thread;
@@ -42,9 +40,16 @@ namespace BL_875PairUnPairApp.Tests
         {
             for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(100))
             {
-                T found = find();
-                if (found != null)
-                    return found;
+                try
+                {
+                    T found = find();
+                    if (found != null)
+                        return found;
+                }
+                catch (InvalidOperationException)
+                {
+                    // The forms changed while they were read: read them again.
+                }
             }
             throw new TimeoutException();
         }
@@ -57,6 +62,29 @@ namespace BL_875PairUnPairApp.Tests
         public Control Find(string name)
         {
             return Sheet.Controls.Find(name, true)[0];
+        }
+
+        public void Select(string box, string item)
+        {
+            Ui(() => ((ComboBox)Find(box)).SelectedItem = item);
+        }
+
+        /// <summary>
+        /// Presses Next and waits for the page's work to end: null when the sheet has closed, or
+        /// the text of the message box that came up instead, which is closed.
+        /// </summary>
+        public string Next()
+        {
+            Ui(() => { ((Button)Find("btnNext")).PerformClick(); return 0; });
+            Form box = WaitFor(() => !thread.IsAlive ? Sheet : Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated), 120);
+            if (box == Sheet)
+                return null;
+
+            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            box.Invoke(new MethodInvoker(box.Close));
+            // Lets the page's worker end before the next press.
+            Thread.Sleep(1000);
+            return text;
         }
 
         public void Dispose()
