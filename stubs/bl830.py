@@ -97,7 +97,12 @@ class Adapter:
                 self.reply('ERROR\r\n')
             else:
                 self.reply('OK\r\n')
-                settings['cset'] = int(value)
+                # Within scr=1 ... scr=0 the new rate waits for the batch to end.
+                settings['cset' if settings.get('scr') != '1' else 'newrate'] = int(value)
+        elif command == 'scr=0' and 'newrate' in settings:
+            settings['scr'] = value
+            settings['cset'] = settings.pop('newrate')
+            self.reply('OK\r\n')
         else:
             settings[name] = value
             self.reply('OK\r\n')

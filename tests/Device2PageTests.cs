@@ -22,8 +22,8 @@ namespace BL_875PairUnPairApp.Tests
 
                 Assert.Null(wizard.Next());
                 var state = adapter.State;
-                Assert.Equal(new[] { "000195ABCDEF", "2400", "Gallezo RS232 Adapter", "1", "1234", "0", "0" },
-                    new[] { state["part"], state["cset"], state["lnam"], state["sec"], state["pin"], state["dflt"], state["menu"] });
+                Assert.Equal(new[] { "000195ABCDEF", "2400", "Gallezo RS232 Adapter", "1", "1234", "0", "0", "0" },
+                    new[] { state["part"], state["cset"], state["lnam"], state["sec"], state["pin"], state["svr"], state["dflt"], state["menu"] });
                 Assert.Equal("0017E9ABC830", wizard.Sheet.BL830Address);
             }
         }
