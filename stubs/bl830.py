@@ -30,7 +30,7 @@ def line_settings(fd):
     """The rate, parity and stop bits the far end has set on the line."""
     attributes = termios.tcgetattr(fd)
     cflag, ospeed = attributes[2], attributes[5]
-    return SPEEDS.get(ospeed), heard_as('odd' if cflag & termios.PARODD else 'none'), 2 if cflag & termios.CSTOPB else 1
+    return SPEEDS.get(ospeed), 'odd' if cflag & termios.PARODD else 'none', 2 if cflag & termios.CSTOPB else 1
 
 
 class Adapter:
