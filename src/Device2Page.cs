@@ -39,6 +39,7 @@ namespace BL_875PairUnPairApp
         /// </summary>
         private void Device2Page_SetActive(object sender, CancelEventArgs e)
         {            
+            this.cmbPort.Items.Clear();
             for (int i = 1; i <= 255; i++ )
             {
                 this.cmbPort.Items.Add("COM" + i);
@@ -188,12 +189,13 @@ namespace BL_875PairUnPairApp
             try
             {
                 _bBusy = true;
-                this.Invoke(prepPort);
-                
-                MainSheet main = (MainSheet)ParentForm;
 
                 try
                 {
+                    this.Invoke(prepPort);
+                
+                    MainSheet main = (MainSheet)ParentForm;
+
                     Port.RtsEnable = true;
                     Port.Open();
 
@@ -507,8 +509,8 @@ namespace BL_875PairUnPairApp
             {                
             }
 
-             // Errors outside the port work (such as the parent form cast) are swallowed here.
-             // Clearing _bBusy lets the next Next press start a fresh attempt.
+             // Errors from the calls back to the page above (such as once the sheet has closed)
+             // are swallowed here. Clearing _bBusy lets the next Next press start a fresh attempt.
              _bBusy = false;
         }
 

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace BL_875PairUnPairApp.Tests
@@ -61,7 +63,8 @@ namespace BL_875PairUnPairApp.Tests
         }
 
         /// <summary>
-        /// A rate typed into the baud box, not one of its items, is the one the port is set to.
+        /// A rate typed into the baud box, not one of its items, is the one the port is set to. An
+        /// emptied box is told, and the wait form goes.
         /// </summary>
         [Fact]
         public void DetectionUsesATypedRateAndRefusesAnotherModel()
@@ -70,6 +73,11 @@ namespace BL_875PairUnPairApp.Tests
             using (Wizard wizard = new Wizard("Unpair", "BL-87502"))
             {
                 wizard.Select("cmbPort", "COM7");
+                wizard.Ui(() => wizard.Find("cmbBaud").Text = "");
+
+                Assert.NotNull(wizard.Next());
+                Assert.False(wizard.Ui(() => Application.OpenForms.OfType<WaitMsgForm>().Any(f => f.Owner == wizard.Sheet && f.Visible)));
+
                 wizard.Ui(() => wizard.Find("cmbBaud").Text = "1800");
 
                 Assert.Equal("Wrong device. Please plug in BL-830.", wizard.Next());
