@@ -64,7 +64,7 @@ namespace BL_875PairUnPairApp.Tests
 
         /// <summary>
         /// A rate typed into the baud box, not one of its items, is the one the port is set to. An
-        /// emptied box is told, and the wait form goes.
+        /// emptied box brings up a message, and the wait form goes.
         /// </summary>
         [Fact]
         public void DetectionUsesATypedRateAndRefusesAnotherModel()
