@@ -103,10 +103,10 @@ namespace BL_875PairUnPairApp
             {   Microsoft.Win32.RegistryKey pRK = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Gallezo\\BL-875PairUnpairApp",Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
                     // These values are saved as display text, so SetActive can find them again
                     // with FindStringExact.
-                    pRK.SetValue("P2Port", (string)cmbPort.SelectedItem);
+                    pRK.SetValue("P2Port", cmbPort.SelectedItem);
                     pRK.SetValue("P2Baud", cmbBaud.Text); 
-                    pRK.SetValue("P2Parity", (string)cmbParity.SelectedItem);
-                    pRK.SetValue("P2Stopbits", (string)cmbStopbits.SelectedItem);
+                    pRK.SetValue("P2Parity", cmbParity.SelectedItem);
+                    pRK.SetValue("P2Stopbits", cmbStopbits.SelectedItem);
                     pRK.Close();
             }
             catch (Exception)
@@ -227,7 +227,6 @@ namespace BL_875PairUnPairApp
                         if (!string.IsNullOrEmpty(Properties.Settings.Default.bauds))
                         {
                             //  no response let's try some defaults.
-                            string orig_baud = Port.BaudRate.ToString();                            
                             string[] bauds = Properties.Settings.Default.bauds.Split(',');
 
                             foreach (string bt in bauds)
