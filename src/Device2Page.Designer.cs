@@ -179,7 +179,7 @@ namespace BL_875PairUnPairApp
             this.cmbPort.Name = "cmbPort";
             this.cmbPort.Size = new System.Drawing.Size(109, 21);
             this.cmbPort.TabIndex = 20;
-            this.cmbPort.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.cmbPort.SelectedIndexChanged += new System.EventHandler(this.cmbPort_SelectedIndexChanged);
             // 
             // label8
             // 

@@ -535,7 +535,7 @@ namespace BL_875PairUnPairApp
 
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbPort_SelectedIndexChanged(object sender, EventArgs e)
         {
 
         }
